@@ -12,10 +12,10 @@ using System.Windows.Forms;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
-using SevenZip.Sdk.Compression.Lzma;
 using System.Data.SQLite;
 using vsoftware_comman_api;
 using Domino;
+using LumiSoft.Net.Mime;
 using System.Xml;
 
 namespace melneBex
