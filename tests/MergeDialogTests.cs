@@ -9,16 +9,6 @@ namespace melneBex.Tests
 {
     public class MergeDialogTests
     {
-        private static string[] Inbox(params int[] numbers)
-        {
-            return numbers.Select(n => "Inbox " + n).ToArray();
-        }
-
-        private static int[] Range(int from, int to, int step)
-        {
-            return Enumerable.Range(0, (to - from) / step + 1).Select(i => from + i * step).ToArray();
-        }
-
         [Fact]
         public void MainWindowListsDatabasesAndFoldersForTheDialog()
         {
