@@ -51,19 +51,17 @@ namespace vsoftware_comman_api
 
         private static object[] Values(NotesDocument document, string itemName)
         {
-            return document.GetItemValue(itemName) as object[] ?? new object[0];
+            return (object[])document.GetItemValue(itemName);
         }
 
         private static string Text(NotesDocument document, string itemName)
         {
-            object[] values = Values(document, itemName);
-            return values.Length == 0 ? "" : Convert.ToString(values[0]);
+            return Convert.ToString(Values(document, itemName)[0]);
         }
 
         private static DateTime? Date(NotesDocument document, string itemName)
         {
-            object[] values = Values(document, itemName);
-            return values.Length > 0 && values[0] is DateTime ? (DateTime?)values[0] : null;
+            return Values(document, itemName)[0] as DateTime?;
         }
 
         private static void AddRecipients(MapiMessage message, NotesDocument document, string itemName, MapiRecipientType type)

@@ -28,14 +28,13 @@ namespace melneBex
             Controls.Add(buttonMerge);
             buttonMerge.Click += (s, e) => CreateMergeOptions().ShowDialog(this);
 
-            notesSession.Initialize("");
             foreach (string nsfFile in nsfFiles)
             {
                 NotesDatabase database = notesSession.GetDatabase("", nsfFile, false);
                 TreeNode root = treeView.Nodes.Add(nsfFile);
                 root.Checked = true;
                 var source = new sourceFileList { FilePath = nsfFile, notesDatabase = database, exporter = new NotesDXLExporter(), FolderList = new List<clsFolderList>() };
-                foreach (NotesView view in ((object[])database.Views).Cast<NotesView>().Where(v => v.IsFolder))
+                foreach (NotesView view in ((object[])database.Views).Cast<NotesView>())
                 {
                     TreeNode node = root.Nodes.Add(view.Name);
                     node.Checked = true;

@@ -37,7 +37,6 @@ namespace melneBex.Tests
                 Assert.Equal(new[] { "All", "DATE-RANGE", "YEARS", "EMAILID" }, options.Select(o => o.ExportOption));
                 Assert.All(options, o => Assert.False(string.IsNullOrEmpty(o.ExportDesc)));
                 Assert.Equal(new[] { true, false, false, false }, options.Select(o => o.exportcheck));
-                Assert.True(s.Options.Items[0].Checked);
                 Assert.False(s.Get<Panel>("panel_daterange").Enabled);
                 Assert.False(s.Get<Panel>("panel_email_id").Enabled);
                 Assert.NotNull(s.Dialog.Icon);

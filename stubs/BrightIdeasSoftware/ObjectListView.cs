@@ -52,9 +52,7 @@ namespace BrightIdeasSoftware
         public enum ColumnSelectBehaviour
         {
             None,
-            InlineMenu,
-            Submenu,
-            ModelDialog
+            Submenu
         }
 
         private readonly List<object> objects = new List<object>();
@@ -152,15 +150,6 @@ namespace BrightIdeasSoftware
         internal void RaiseItemChecked(OLVListItem item)
         {
             base.OnItemChecked(new ItemCheckedEventArgs(item));
-        }
-
-        protected override void OnItemCheck(ItemCheckEventArgs ice)
-        {
-            if (quiet)
-                return;
-            if (ice.Index >= 0 && ice.Index < objects.Count)
-                SetObjectChecked(objects[ice.Index], ice.NewValue == CheckState.Checked);
-            base.OnItemCheck(ice);
         }
 
         protected override void OnItemChecked(ItemCheckedEventArgs e)

@@ -26,21 +26,11 @@ namespace Domino
 {
     public enum ACLLEVEL
     {
-        ACLLEVEL_NOACCESS = 0,
-        ACLLEVEL_DEPOSITOR = 1,
-        ACLLEVEL_READER = 2,
-        ACLLEVEL_AUTHOR = 3,
-        ACLLEVEL_EDITOR = 4,
-        ACLLEVEL_DESIGNER = 5,
-        ACLLEVEL_MANAGER = 6
+        ACLLEVEL_READER = 2
     }
 
     public class NotesSession
     {
-        public void Initialize(string password = "")
-        {
-        }
-
         /// <summary>An empty server name means the local Notes data directory.</summary>
         public NotesDbDirectory GetDbDirectory(string serverName)
         {
@@ -84,13 +74,13 @@ namespace Domino
     {
         internal readonly XDocument Xml;
 
+        private readonly string filePath;
+
         internal NotesDatabase(string path, XDocument xml)
         {
-            FilePath = path;
+            filePath = path;
             Xml = xml;
         }
-
-        public string FilePath { get; private set; }
 
         public string Title
         {
@@ -118,7 +108,6 @@ namespace Domino
 
         public void GrantAccess(string name, ACLLEVEL level)
         {
-            Xml.Root.Elements("access").Where(a => (string)a.Attribute("name") == name).Remove();
             Xml.Root.Add(new XElement("access", new XAttribute("name", name), new XAttribute("level", level)));
             Write();
         }
@@ -159,7 +148,7 @@ namespace Domino
 
         internal void Write()
         {
-            Xml.Save(FilePath);
+            Xml.Save(filePath);
         }
     }
 
@@ -177,11 +166,6 @@ namespace Domino
         public string Name
         {
             get { return (string)folder.Attribute("name"); }
-        }
-
-        public bool IsFolder
-        {
-            get { return true; }
         }
 
         public NotesViewEntryCollection AllEntries
@@ -237,7 +221,7 @@ namespace Domino
             this.element = element;
         }
 
-        /// <summary>The item's values: text as string, datetime as DateTime, number as double; a missing item gives { "" }.</summary>
+        /// <summary>The item's values: text as string, datetime as DateTime; a missing item gives { "" }.</summary>
         public object GetItemValue(string itemName)
         {
             XElement item = element.Elements("item").FirstOrDefault(i => string.Equals((string)i.Attribute("name"), itemName, StringComparison.OrdinalIgnoreCase));
@@ -245,8 +229,7 @@ namespace Domino
                 return new object[] { "" };
             string type = (string)item.Attribute("type");
             var values = item.Elements("value").Any() ? item.Elements("value").Select(v => v.Value) : new[] { item.Value };
-            return values.Select(v => type == "datetime" ? DateTime.Parse(v, CultureInfo.InvariantCulture)
-                : type == "number" ? (object)double.Parse(v, CultureInfo.InvariantCulture) : v).ToArray();
+            return values.Select(v => type == "datetime" ? DateTime.Parse(v, CultureInfo.InvariantCulture) : (object)v).ToArray();
         }
 
         public void CopyAllItems(NotesDocument target, bool replace)
@@ -280,8 +263,6 @@ namespace Domino
             XElement folder = database.Folder(folderName, createOnFail);
             if (folder == null)
                 throw new InvalidOperationException("No folder " + folderName);
-            if (element.Parent == null)
-                Save(true, false);
             string id = (string)element.Attribute("id");
             var ids = ((string)folder.Attribute("documents") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             if (!ids.Contains(id))
