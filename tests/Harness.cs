@@ -19,23 +19,44 @@ namespace melneBex.Tests
         /// <summary>What the folder dialog answers: the path picked, or null to cancel it.</summary>
         public static string FolderToPick;
 
+        /// <summary>The forms the running test created; they are disposed when it ends.</summary>
+        public static readonly List<Form> Forms = new List<Form>();
+
         public static void Run(Action body)
         {
             Exception failure = null;
             var thread = new Thread(() =>
             {
                 lock (Messages) Messages.Clear();
-                using (new System.Threading.Timer(_ => CloseMessageBoxes(), null, 100, 100))
-                {
-                    try { body(); }
-                    catch (Exception e) { failure = e; }
-                }
+                var timer = new System.Threading.Timer(_ => CloseMessageBoxes(), null, 100, 100);
+                try { body(); }
+                catch (Exception e) { failure = e; }
+                finally { End(timer); }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
             if (failure != null)
                 throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Stops the timer, disposes the forms the test opened and runs the finalizers they left while no
+        /// other thread draws, so that no font of a finished test is deleted in libgdiplus during a later
+        /// test or the runner's exit.
+        /// </summary>
+        private static void End(System.Threading.Timer timer)
+        {
+            using (var stopped = new ManualResetEvent(false))
+            {
+                timer.Dispose(stopped);
+                stopped.WaitOne();
+            }
+            for (int i = Forms.Count - 1; i >= 0; i--)
+                Forms[i].Dispose();
+            Forms.Clear();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         private static void CloseMessageBoxes()
@@ -89,6 +110,8 @@ namespace melneBex.Tests
             Directory.CreateDirectory(Destination);
             Main = new melneBex(databases.Select(d => Path.Combine(Data, d)).ToArray());
             Dialog = Main.CreateMergeOptions();
+            Ui.Forms.Add(Main);
+            Ui.Forms.Add(Dialog);
             Dialog.Show();
         }
 

@@ -131,12 +131,18 @@ namespace melneBex.Tests
             {
                 var s = Ready(0);
                 var cancel = s.Get<Button>("buttonCanel");
+                bool pressed = false;
+                // The worker sets "Cancel" through Invoke, so the press lands before it reads the flag.
+                cancel.TextChanged += (sender, e) =>
+                {
+                    if (cancel.Text != "Cancel") return;
+                    pressed = true;
+                    cancel.PerformClick();
+                };
                 s.Get<Button>("SaveMailboxBtn").PerformClick();
-                Ui.WaitFor(() => cancel.Text == "Cancel");
-                cancel.PerformClick();
-                Ui.WaitFor(() => cancel.Text == "Exit");
+                Ui.WaitFor(() => pressed && cancel.Text == "Exit" && s.Get<Button>("SaveMailboxBtn").Enabled);
                 var folders = Session.Folders(Path.Combine(s.Destination, "merge-single-nsf-file.nsf"));
-                Assert.True(folders.Values.Sum(f => f.Length) < 30);
+                Assert.Empty(folders.Values.SelectMany(f => f));
             });
         }
 

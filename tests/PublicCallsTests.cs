@@ -34,27 +34,36 @@ namespace melneBex.Tests
         [Fact]
         public void BuildTreeNodeListAddsDescendantsDepthFirst()
         {
-            var root = new TreeNode("root");
-            root.Nodes.Add("a").Nodes.Add("a1");
-            root.Nodes.Add("b");
-            var nodes = new List<TreeNode>();
-            new MergeOptions().BuildTreeNodeList(nodes, root);
-            Assert.Equal(new[] { "a", "a1", "b" }, nodes.Select(n => n.Text));
+            Ui.Run(() =>
+            {
+                var root = new TreeNode("root");
+                root.Nodes.Add("a").Nodes.Add("a1");
+                root.Nodes.Add("b");
+                var nodes = new List<TreeNode>();
+                var dialog = new MergeOptions();
+                Ui.Forms.Add(dialog);
+                dialog.BuildTreeNodeList(nodes, root);
+                Assert.Equal(new[] { "a", "a1", "b" }, nodes.Select(n => n.Text));
+            });
         }
 
         [Fact]
         public void RecursiveDeleteAndByteArrayToFile()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "sub"));
-            var dialog = new MergeOptions();
-            string file = Path.Combine(dir, "sub", "f.bin");
-            Assert.True(dialog.ByteArrayToFile(file, new byte[] { 1, 2, 3 }));
-            Assert.True(dialog.ByteArrayToFile(file, new byte[] { 9 }));
-            Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(file));
-            Assert.False(dialog.ByteArrayToFile(Path.Combine(dir, "missing", "f.bin"), new byte[] { 1 }));
-            MergeOptions.RecursiveDelete(new DirectoryInfo(dir));
-            Assert.False(Directory.Exists(dir));
+            Ui.Run(() =>
+            {
+                string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(dir, "sub"));
+                var dialog = new MergeOptions();
+                Ui.Forms.Add(dialog);
+                string file = Path.Combine(dir, "sub", "f.bin");
+                Assert.True(dialog.ByteArrayToFile(file, new byte[] { 1, 2, 3 }));
+                Assert.True(dialog.ByteArrayToFile(file, new byte[] { 9 }));
+                Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(file));
+                Assert.False(dialog.ByteArrayToFile(Path.Combine(dir, "missing", "f.bin"), new byte[] { 1 }));
+                MergeOptions.RecursiveDelete(new DirectoryInfo(dir));
+                Assert.False(Directory.Exists(dir));
+            });
         }
 
         [Fact]
