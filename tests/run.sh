@@ -8,7 +8,7 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//
 log=$(mktemp)
 # -noreset: Mono opens the display twice; a server that resets when the first connection closes can
 # refuse the second on a busy machine. The time limit ends the run should Mono hang after a native crash.
-MONO_IOMAP=all timeout -k 10 900 xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+MONO_IOMAP=all timeout -k 10 900 xvfb-run -a -s -noreset mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/bin/Debug/net48/melneBex.Tests.dll -noshadow 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$log" | tail -1)
