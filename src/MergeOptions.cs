@@ -443,8 +443,8 @@ namespace melneBex
 
                 if(string.IsNullOrEmpty(textBox2.Text))
                 {
-                    // The year list entries are compared exactly as typed, without trimming,
-                    // against the year written as digits.
+                    // The year list entries are compared exactly against the year written as
+                    // digits.
                     foreach (SplitbyYears x in _splitbyYears)
                     {
                         if (x.year == _current_years)
@@ -641,10 +641,10 @@ namespace melneBex
 
             if (export_mode == "date-range")
             {
-                // Both bounds are the pickers' full DateTime values, time of day included, so the
-                // range does not snap to whole days.
+                // The pickers show dates only, so the end bound is the last moment of the end
+                // picker's day, whatever time of day the picker holds.
                 startdate = dateTimePickerStart.Value;
-                enddate = dateTimePickerEnd.Value;
+                enddate = dateTimePickerEnd.Value.Date.AddDays(1).AddTicks(-1);
                 // The range becomes part of the file name with '\', '/' and ':' removed. Other
                 // characters from the culture's format, such as spaces, stay.
                 pst_store_file_name = startdate.ToString() + "-to-" + enddate.ToString();
@@ -670,14 +670,13 @@ namespace melneBex
             else if(export_mode == "years")
             {
                 // The list is rebuilt on every start, so databases from an earlier run are never
-                // reused. Entries come from splitting textBox2 on ',' and skipping empty pieces,
-                // and they are kept untrimmed. "2019,2020" stores "2020", while "2019, 2020"
-                // stores " 2020" with its space.
+                // reused. Entries come from splitting textBox2 on ',', trimming each piece and
+                // skipping empty ones, so "2019,2020" and "2019, 2020" both store "2020".
                 _splitbyYears = new List<SplitbyYears>();
                 string sy = textBox2.Text;
                 if(!string.IsNullOrEmpty(sy))
                 {
-                    foreach(string _sy in sy.Split(','))
+                    foreach(string _sy in sy.Split(',').Select(y => y.Trim()))
                     {
                         if(!string.IsNullOrEmpty(_sy))
                         {
@@ -2798,8 +2797,8 @@ namespace melneBex
                 settings.NewLineOnAttributes = true;
 
                 // No encoding is passed, so XmlTextWriter writes UTF-8 and omits the encoding
-                // attribute.
-                XmlTextWriter tw = new XmlTextWriter(xmlpath, null);
+                // attribute. The writer is closed however the method ends.
+                using XmlTextWriter tw = new XmlTextWriter(xmlpath, null);
 
                 tw.WriteStartElement("emails");
                 tw.WriteAttributeString("xml", "space", null, "preserve");
@@ -2824,11 +2823,11 @@ namespace melneBex
                     foreach (var at in message.Attachments)
                     {
 
-                        // Attachment files are named by the current time to the second. The URL
-                        // written is that path with tempsetinationPath removed and "\Local" turned
-                        // into "Local".
+                        // Attachment files are named by the current time to the second and a new
+                        // Guid, so no two share a file. The URL written is that path with
+                        // tempsetinationPath removed and "\Local" turned into "Local".
                         string FileDate = DateTime.Now.ToString("yyyyMMddHHmmss");
-                        string attachmentPath = AttachmentLocation + "\\" + FileDate;
+                        string attachmentPath = AttachmentLocation + "\\" + FileDate + "_" + Guid.NewGuid().ToString("N");
 
                         ByteArrayToFile(attachmentPath, at.BinaryData);
 
@@ -3084,13 +3083,13 @@ namespace melneBex
 
         /// <summary>
         /// FileMode.Create replaces an existing file. On failure the method writes the exception to
-        /// the console and returns false.
+        /// the console and returns false; the file is closed either way.
         /// </summary>
         public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
         {
             try
             {
-                System.IO.FileStream _FileStream =
+                using System.IO.FileStream _FileStream =
                    new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
                                             System.IO.FileAccess.Write);
                 // Writes a block of bytes to this stream using data from

@@ -47,7 +47,8 @@ namespace melneBex.Tests
             {
                 var s = Ready(1);
                 s.Get<DateTimePicker>("dateTimePickerStart").Value = new DateTime(2021, 1, 1);
-                s.Get<DateTimePicker>("dateTimePickerEnd").Value = new DateTime(2021, 12, 31, 23, 0, 0);
+                // A picked day counts whole: Inbox 10 and 22 come at 09:00 on it.
+                s.Get<DateTimePicker>("dateTimePickerEnd").Value = new DateTime(2021, 11, 10);
                 s.Merge();
                 string file = s.OutputFiles().Single();
                 Assert.StartsWith("merge-single-nsf-file(", file);
@@ -63,7 +64,7 @@ namespace melneBex.Tests
         {
             Ui.Run(() =>
             {
-                var s = Ready(2, "2020,2021");
+                var s = Ready(2, "2020, 2021");
                 s.Merge();
                 Assert.Equal(new[] { "merge-single-nsf-file(2020).nsf", "merge-single-nsf-file(2021).nsf" }, s.OutputFiles());
                 var y2020 = Session.Folders(Path.Combine(s.Destination, "merge-single-nsf-file(2020).nsf"));
