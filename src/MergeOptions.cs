@@ -113,7 +113,7 @@ namespace melneBex
         /// are not added. It holds node references, so CheckFolderForSave still sees check marks
         /// changed later.
         /// </summary>
-        private void SaveMailbox_Load(object sender, EventArgs e)
+        private void MergeOptions_Load(object sender, EventArgs e)
         {
             cancel_process = false;
             export_mode = "all";
@@ -160,7 +160,7 @@ namespace melneBex
         /// while the worker runs. Cancelling sets a flag that the worker checks per folder and per
         /// entry, and the worker then closes the form.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonCanel_Click(object sender, EventArgs e)
         {
             if (this.buttonCanel.Text == "Cancel")
             {
@@ -190,188 +190,188 @@ namespace melneBex
             NotesDatabase template_db = null;
             // An empty server name means the local Notes data directory.
             directory = this.currentNotesSession.GetDbDirectory("");
-            // oid stays true until a template opens. Each later block runs only when every earlier
-            // name has failed.
-            bool oid = false;
+            // template_missing stays true until a template opens. Each later block runs only when
+            // every earlier name has failed.
+            bool template_missing = false;
             try
             {
-                oid = false;
+                template_missing = false;
                 template_db = directory.OpenDatabase("mail14.ntf", true);
             }
             catch
             {
-                oid = true;
+                template_missing = true;
             }
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail13.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail12.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail11.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if(oid == true){
+            if(template_missing == true){
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail10.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail9.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail85.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail8.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail7.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail65.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail6.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail5.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail45.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 try
                 {
-                    oid = false;
+                    template_missing = false;
                     template_db = directory.OpenDatabase("mail4.ntf", true);
                 }
                 catch
                 {
-                    oid = true;
+                    template_missing = true;
                 }
             }
 
-            if (oid == true)
+            if (template_missing == true)
             {
                 // The message is shown, but the method continues. With template_db null, the next
                 // call throws and null is returned.
@@ -509,7 +509,7 @@ namespace melneBex
         /// Lowercase hex with two digits per byte, so {0x0A, 0xFF} gives "0aff". Null gives null,
         /// and an empty array gives "".
         /// </summary>
-        internal static string InitFormatBytes1(byte[] data)
+        internal static string FormatBytesAsHex(byte[] data)
         {
             if (data == null)
             {
@@ -533,7 +533,7 @@ namespace melneBex
         /// "bytearrays#1". Bytes after the eighth are ignored. Fewer than 8 bytes throw and give
         /// "", and null gives null.
         /// </summary>
-        internal static string FormatBytetoint64(byte[] data)
+        internal static string FormatBytesAsInt64(byte[] data)
         {
             if (data == null)
             {
@@ -557,7 +557,7 @@ namespace melneBex
         /// <summary>
         /// Decodes the bytes as UTF-16 little-endian. Null gives null.
         /// </summary>
-        internal static string InitFormatBytes9(byte[] data)
+        internal static string FormatBytesAsUtf16(byte[] data)
         {
             if (data == null)
             {
@@ -570,7 +570,7 @@ namespace melneBex
         /// <summary>
         /// Decodes the bytes as UTF-8. Null gives null, and "" is returned only if decoding throws.
         /// </summary>
-        internal static string InitFormatBytes(byte[] data)
+        internal static string FormatBytesAsUtf8(byte[] data)
         {
           
             try
@@ -1020,18 +1020,18 @@ namespace melneBex
         /// </summary>
         private void GetMessageHeader(Mime tempmime, MapiMessage msg)
         {
-            MimeEntity[] allmimee = tempmime.MimeEntities;
-            if (allmimee != null)
+            MimeEntity[] entities = tempmime.MimeEntities;
+            if (entities != null)
             {
-                int filestoattach = allmimee.Length;
+                int filestoattach = entities.Length;
 
                 for (int u = 0; u < filestoattach; u++)
                 {
-                    if (allmimee[u].From != null)
+                    if (entities[u].From != null)
                     {
                         try
                         {
-                            AddressList allfrompop = allmimee[u].From;
+                            AddressList allfrompop = entities[u].From;
 
                             for (int q = 0; q < allfrompop.Count; q++)
                             {
@@ -1064,11 +1064,11 @@ namespace melneBex
 
                     }
 
-                    if (allmimee[u].Cc != null)
+                    if (entities[u].Cc != null)
                     {
                         try
                         {
-                            AddressList allcc = allmimee[u].Cc;
+                            AddressList allcc = entities[u].Cc;
 
                             for (int q = 0; q < allcc.Count; q++)
                             {
@@ -1095,12 +1095,12 @@ namespace melneBex
                         }
 
                     }
-                    if (allmimee[u].Bcc != null)
+                    if (entities[u].Bcc != null)
                     {
 
                         try
                         {
-                            AddressList allbcc = allmimee[u].Bcc;
+                            AddressList allbcc = entities[u].Bcc;
 
                             for (int q = 0; q < allbcc.Count; q++)
                             {
@@ -1126,11 +1126,11 @@ namespace melneBex
                         }
                     }
 
-                    if (allmimee[u].To != null)
+                    if (entities[u].To != null)
                     {
                         try
                         {
-                            AddressList allto = allmimee[u].To;
+                            AddressList allto = entities[u].To;
 
                             for (int q = 0; q < allto.Count; q++)
                             {
@@ -1157,9 +1157,9 @@ namespace melneBex
                         }
                     }
 
-                    if (allmimee[u].Subject != null)
+                    if (entities[u].Subject != null)
                     {
-                        msg.Subject = allmimee[u].Subject;
+                        msg.Subject = entities[u].Subject;
                     }
                 }
 
@@ -1483,12 +1483,12 @@ namespace melneBex
             // text.
             if (File.Exists(fullpath))
             {
-                string currenttiemstamp = DateTime.Now.ToString();
-                currenttiemstamp = currenttiemstamp.Replace(":", "");
-                currenttiemstamp = currenttiemstamp.Replace("\\", "");
-                currenttiemstamp = currenttiemstamp.Replace("/", "");
-                currenttiemstamp = currenttiemstamp.Replace("?", "");
-                fullpath = destinationPath + "\\" + storename + currenttiemstamp + ".nsf";
+                string currenttimestamp = DateTime.Now.ToString();
+                currenttimestamp = currenttimestamp.Replace(":", "");
+                currenttimestamp = currenttimestamp.Replace("\\", "");
+                currenttimestamp = currenttimestamp.Replace("/", "");
+                currenttimestamp = currenttimestamp.Replace("?", "");
+                fullpath = destinationPath + "\\" + storename + currenttimestamp + ".nsf";
             }
             return fullpath;
         }
@@ -1582,24 +1582,24 @@ namespace melneBex
                     // RemoveEmptyEntries also drops an empty leading piece. When the path starts
                     // with the marker, the part after it becomes the first piece and is dropped
                     // too. The result is then "", and the Substring on "" throws and is caught.
-                    string[] cdd = folderPath.Split(new string[] { "IPM_SUBTREE" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] pieces = folderPath.Split(new string[] { "IPM_SUBTREE" }, StringSplitOptions.RemoveEmptyEntries);
 
-                    if (cdd.Count() > 0)
+                    if (pieces.Count() > 0)
                     {
-                        string sSstr = "";
+                        string rest = "";
                         int counter = 0;
-                        foreach (string x in cdd)
+                        foreach (string x in pieces)
                         {
                             if (counter > 0)
                             {
 
-                                sSstr += (x + "\\");
+                                rest += (x + "\\");
                             }
 
                             counter++;
                         }
 
-                        folderPath = sSstr;
+                        folderPath = rest;
 
                         try
                         {
@@ -1731,7 +1731,7 @@ namespace melneBex
                             // On the worker thread InvokeRequired is true, so the block runs on
                             // the UI thread. The else branch keeps the same steps for a call made
                             // on the UI thread. The button text set to "Cancel" here is what
-                            // button3_Click reads to choose between cancelling and closing.
+                            // buttonCanel_Click reads to choose between cancelling and closing.
                             if (progressBar1.InvokeRequired)
                             {
                                 progressBar1.Invoke(new MethodInvoker(
@@ -1788,30 +1788,30 @@ namespace melneBex
                                                 notesMailItems.translate_cn_smtp = translate_cn_smtp;
                                                 notesMailItems.nscnList = nscnList;
 
-                                                string FilePath = szNode.FullPath;
+                                                string folderPath = szNode.FullPath;
                                                 // Every occurrence of the source file path is
                                                 // removed from the folder's full path, and what
                                                 // remains is the folder name used in the
                                                 // destination. When the full path is just the source
                                                 // path, the result is empty and the folder is
                                                 // skipped below.
-                                                FilePath = FilePath.Replace(CurrentSource.FilePath, "");
+                                                folderPath = folderPath.Replace(CurrentSource.FilePath, "");
                                                 int counter = 0;
                                                 // The view is looked up by the full, unstripped
                                                 // path. When it yields null or no entries, counter
                                                 // stays 0 and the folder is skipped, so empty source
                                                 // folders do not appear in the destination.
-                                                NotesView galnoRo = CurrentSource.notesDatabase.GetView(szNode.FullPath);
-                                                if (galnoRo != null)
+                                                NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
+                                                if (folderView != null)
                                                 {
                                                     List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
 
-                                                    vEntries = galnoRo.AllEntries;
+                                                    vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
                                                 }
 
-                                                if (!string.IsNullOrEmpty(FilePath) && counter > 0)
+                                                if (!string.IsNullOrEmpty(folderPath) && counter > 0)
                                                 {
                                                     try
                                                     {
@@ -1819,7 +1819,7 @@ namespace melneBex
                                                         // document is filed into it. A failure here is
                                                         // ignored because PutInFolder below is called with
                                                         // create-on-fail set to true.
-                                                        _current_nsf_db.EnableFolder(FilePath);
+                                                        _current_nsf_db.EnableFolder(folderPath);
                                                     }
                                                     catch
                                                     {
@@ -1830,7 +1830,7 @@ namespace melneBex
                                                     // for the current folder.
                                                     tempLog = new savingLogProgress();
                                                     tempLog.mailbox_name = DestinationStoreName;
-                                                    tempLog.folder_path = FilePath;
+                                                    tempLog.folder_path = folderPath;
                                                     tempLog.loaded_message_count = counter;
                                                     tempLog.saved_message_count = 0;
 
@@ -1848,7 +1848,7 @@ namespace melneBex
                                                                // For example, 50 entries give Maximum 51 and Values
                                                                // 0 to 50, all in range.
                                                                progressBar1.Maximum = counter + 1;
-                                                               toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                               toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
 
                                                                if (tempLog != null)
                                                                {
@@ -1868,7 +1868,7 @@ namespace melneBex
                                                                 fastObjectListView1.RefreshObject(tempLog);
                                                                 this.fastObjectListView1.EnsureVisible(this.fastObjectListView1.GetItemCount() - 1);
                                                             }
-                                                            toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                            toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
                                                         }
                                                         if (counter > 0)
                                                         {
@@ -1902,12 +1902,12 @@ namespace melneBex
                                                                     // with force true and markRead false, so it is
                                                                     // written even on a conflict and the save sets no
                                                                     // read mark.
-                                                                    NotesDocument returnnote = _current_nsf_db.CreateDocument();
+                                                                    NotesDocument newNote = _current_nsf_db.CreateDocument();
                                                                     
-                                                                        entry.Document.CopyAllItems(returnnote, true);
+                                                                        entry.Document.CopyAllItems(newNote, true);
 
-                                                                        returnnote.Save(true, true, false);
-                                                                        returnnote.PutInFolder(FilePath, true);
+                                                                        newNote.Save(true, true, false);
+                                                                        newNote.PutInFolder(folderPath, true);
 
                                                                         // The message is built only to show its subject. The
                                                                         // document is already saved at this point, so a
@@ -2000,31 +2000,31 @@ namespace melneBex
                                                 notesMailItems.translate_cn_smtp = translate_cn_smtp;
                                                 notesMailItems.nscnList = nscnList;
 
-                                                string FilePath = szNode.FullPath;
-                                                FilePath = FilePath.Replace(CurrentSource.FilePath, "");
+                                                string folderPath = szNode.FullPath;
+                                                folderPath = folderPath.Replace(CurrentSource.FilePath, "");
                                                 int counter = 0;
-                                                NotesView galnoRo = CurrentSource.notesDatabase.GetView(szNode.FullPath);
-                                                if (galnoRo != null)
+                                                NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
+                                                if (folderView != null)
                                                 {
                                                     List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
 
-                                                    vEntries = galnoRo.AllEntries;
+                                                    vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
                                                 }
 
-                                                if (!string.IsNullOrEmpty(FilePath) && counter > 0)
+                                                if (!string.IsNullOrEmpty(folderPath) && counter > 0)
                                                 {
                                                     try
                                                     {
-                                                        _current_nsf_db.EnableFolder(FilePath);
+                                                        _current_nsf_db.EnableFolder(folderPath);
                                                     }
                                                     catch
                                                     {
                                                     }
                                                     tempLog = new savingLogProgress();
                                                     tempLog.mailbox_name = DestinationStoreName;
-                                                    tempLog.folder_path = FilePath;
+                                                    tempLog.folder_path = folderPath;
                                                     tempLog.loaded_message_count = counter;
                                                     tempLog.saved_message_count = 0;
                                                     
@@ -2036,7 +2036,7 @@ namespace melneBex
                                                            delegate ()
                                                            {
                                                                progressBar1.Maximum = counter + 1;
-                                                               toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                               toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
 
                                                                if (tempLog != null)
                                                                {
@@ -2057,7 +2057,7 @@ namespace melneBex
                                                                 fastObjectListView1.RefreshObject(tempLog);
                                                                 this.fastObjectListView1.EnsureVisible(this.fastObjectListView1.GetItemCount() - 1);
                                                             }
-                                                            toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                            toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
                                                         }
                                                         if (counter > 0)
                                                         {
@@ -2070,12 +2070,12 @@ namespace melneBex
                                                                 {
                                                                     NotesViewEntry entry = vEntries.GetNthEntry(count);
 
-                                                                    NotesDocument returnnote = _current_nsf_db.CreateDocument();
+                                                                    NotesDocument newNote = _current_nsf_db.CreateDocument();
                                                                     
-                                                                        entry.Document.CopyAllItems(returnnote, true);
+                                                                        entry.Document.CopyAllItems(newNote, true);
 
-                                                                        returnnote.Save(true, true, false);
-                                                                        returnnote.PutInFolder(FilePath, true);
+                                                                        newNote.Save(true, true, false);
+                                                                        newNote.PutInFolder(folderPath, true);
 
                                                                         MapiMessage message = notesMailItems.CreateMapiMessage(entry);
 
@@ -2160,31 +2160,31 @@ namespace melneBex
                                                 notesMailItems.translate_cn_smtp = translate_cn_smtp;
                                                 notesMailItems.nscnList = nscnList;
 
-                                                string FilePath = szNode.FullPath;
-                                                FilePath = FilePath.Replace(CurrentSource.FilePath, "");
+                                                string folderPath = szNode.FullPath;
+                                                folderPath = folderPath.Replace(CurrentSource.FilePath, "");
                                                 int counter = 0;
-                                                NotesView galnoRo = CurrentSource.notesDatabase.GetView(szNode.FullPath);
-                                                if (galnoRo != null)
+                                                NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
+                                                if (folderView != null)
                                                 {
                                                     List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
 
-                                                    vEntries = galnoRo.AllEntries;
+                                                    vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
                                                 }
 
-                                                if (!string.IsNullOrEmpty(FilePath) && counter > 0)
+                                                if (!string.IsNullOrEmpty(folderPath) && counter > 0)
                                                 {
                                                     try
                                                     {
-                                                        _current_nsf_db.EnableFolder(FilePath);
+                                                        _current_nsf_db.EnableFolder(folderPath);
                                                     }
                                                     catch
                                                     {
                                                     }
                                                     tempLog = new savingLogProgress();
                                                     tempLog.mailbox_name = DestinationStoreName;
-                                                    tempLog.folder_path = FilePath;
+                                                    tempLog.folder_path = folderPath;
                                                     tempLog.loaded_message_count = counter;
                                                     tempLog.saved_message_count = 0;
                                                     
@@ -2196,7 +2196,7 @@ namespace melneBex
                                                            delegate ()
                                                            {
                                                                progressBar1.Maximum = counter + 1;
-                                                               toolStripStatusL1.Text = "Loading Message: ( " + FilePath + " )";
+                                                               toolStripStatusL1.Text = "Loading Message: ( " + folderPath + " )";
 
                                                                if (tempLog != null)
                                                                {
@@ -2216,7 +2216,7 @@ namespace melneBex
                                                                 fastObjectListView1.RefreshObject(tempLog);
                                                                 this.fastObjectListView1.EnsureVisible(this.fastObjectListView1.GetItemCount() - 1);
                                                             }
-                                                            toolStripStatusL1.Text = "Loading Message: ( " + FilePath + " )";
+                                                            toolStripStatusL1.Text = "Loading Message: ( " + folderPath + " )";
                                                         }
                                                         if (counter > 0)
                                                         {
@@ -2244,12 +2244,12 @@ namespace melneBex
                                                                         tempLog.loaded_message_count = count;
                                                                         tempLog.saved_message_count = count;
 
-                                                                        NotesDocument returnnote = _current_nsf_db.CreateDocument();
+                                                                        NotesDocument newNote = _current_nsf_db.CreateDocument();
                                                                         
-                                                                        entry.Document.CopyAllItems(returnnote, true);
+                                                                        entry.Document.CopyAllItems(newNote, true);
 
-                                                                        returnnote.Save(true, true, false);
-                                                                        returnnote.PutInFolder(FilePath, true);
+                                                                        newNote.Save(true, true, false);
+                                                                        newNote.PutInFolder(folderPath, true);
 
                                                                         if (SaveMailboxBtn.InvokeRequired)
                                                                         {
@@ -2333,20 +2333,20 @@ namespace melneBex
                                                 notesMailItems.translate_cn_smtp = translate_cn_smtp;
                                                 notesMailItems.nscnList = nscnList;
 
-                                                string FilePath = szNode.FullPath;
-                                                FilePath = FilePath.Replace(CurrentSource.FilePath, "");
+                                                string folderPath = szNode.FullPath;
+                                                folderPath = folderPath.Replace(CurrentSource.FilePath, "");
                                                 int counter = 0;
-                                                NotesView galnoRo = CurrentSource.notesDatabase.GetView(szNode.FullPath);
-                                                if (galnoRo != null)
+                                                NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
+                                                if (folderView != null)
                                                 {
                                                     List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
 
-                                                    vEntries = galnoRo.AllEntries;
+                                                    vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
                                                 }
 
-                                                if (!string.IsNullOrEmpty(FilePath) && counter > 0)
+                                                if (!string.IsNullOrEmpty(folderPath) && counter > 0)
                                                 {
                                                     try
                                                     {
@@ -2356,7 +2356,7 @@ namespace melneBex
                                                         // create-on-fail true.
                                                         if (_current_nsf_db != null)
                                                         {
-                                                            _current_nsf_db.EnableFolder(FilePath);
+                                                            _current_nsf_db.EnableFolder(folderPath);
                                                         }
                                                     }
                                                     catch
@@ -2364,7 +2364,7 @@ namespace melneBex
                                                     }
                                                     tempLog = new savingLogProgress();
                                                     tempLog.mailbox_name = DestinationStoreName;
-                                                    tempLog.folder_path = FilePath;
+                                                    tempLog.folder_path = folderPath;
                                                     tempLog.loaded_message_count = counter;
                                                     tempLog.saved_message_count = 0;
                                                    
@@ -2376,7 +2376,7 @@ namespace melneBex
                                                            delegate ()
                                                            {
                                                                progressBar1.Maximum = counter + 1;
-                                                               toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                               toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
 
                                                                if (tempLog != null)
                                                                {
@@ -2397,7 +2397,7 @@ namespace melneBex
                                                                 fastObjectListView1.RefreshObject(tempLog);
                                                                 this.fastObjectListView1.EnsureVisible(this.fastObjectListView1.GetItemCount() - 1);
                                                             }
-                                                            toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                            toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
                                                         }
                                                         if (counter > 0)
                                                         {
@@ -2422,7 +2422,7 @@ namespace melneBex
                                                                     // later entries and for EnableFolder in later
                                                                     // folders. _save_message is false when the year has
                                                                     // no entry in the list.
-                                                                    _current_nsf_db = this.get_current_folder(FilePath, _years,out _save_message);
+                                                                    _current_nsf_db = this.get_current_folder(folderPath, _years,out _save_message);
 
                                                                     if (_save_message)
                                                                     {
@@ -2435,13 +2435,13 @@ namespace melneBex
                                                                         if (_current_nsf_db != null)
                                                                         {
                                                                             try{
-                                                                                NotesDocument returnnote = _current_nsf_db.CreateDocument();
+                                                                                NotesDocument newNote = _current_nsf_db.CreateDocument();
 
                                                                                 
-                                                                                    entry.Document.CopyAllItems(returnnote, true);
+                                                                                    entry.Document.CopyAllItems(newNote, true);
 
-                                                                                    returnnote.Save(true, true, false);
-                                                                                    returnnote.PutInFolder(FilePath, true);
+                                                                                    newNote.Save(true, true, false);
+                                                                                    newNote.PutInFolder(folderPath, true);
                                                                             }
                                                                             catch
                                                                             {
@@ -2534,26 +2534,26 @@ namespace melneBex
                                                 notesMailItems.translate_cn_smtp = translate_cn_smtp;
                                                 notesMailItems.nscnList = nscnList;
 
-                                                string FilePath = szNode.FullPath;
-                                                FilePath = FilePath.Replace(CurrentSource.FilePath, "");
+                                                string folderPath = szNode.FullPath;
+                                                folderPath = folderPath.Replace(CurrentSource.FilePath, "");
                                                 int counter = 0;
-                                                NotesView galnoRo = CurrentSource.notesDatabase.GetView(szNode.FullPath);
-                                                if (galnoRo != null)
+                                                NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
+                                                if (folderView != null)
                                                 {
                                                     List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
 
-                                                    vEntries = galnoRo.AllEntries;
+                                                    vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
                                                 }
 
-                                                if (!string.IsNullOrEmpty(FilePath) && counter > 0)
+                                                if (!string.IsNullOrEmpty(folderPath) && counter > 0)
                                                 {
                                                     try
                                                     {
                                                         if (_current_nsf_db != null)
                                                         {
-                                                            _current_nsf_db.EnableFolder(FilePath);
+                                                            _current_nsf_db.EnableFolder(folderPath);
                                                         }
                                                     }
                                                     catch
@@ -2561,7 +2561,7 @@ namespace melneBex
                                                     }
                                                     tempLog = new savingLogProgress();
                                                     tempLog.mailbox_name = DestinationStoreName;
-                                                    tempLog.folder_path = FilePath;
+                                                    tempLog.folder_path = folderPath;
                                                     tempLog.loaded_message_count = counter;
                                                     tempLog.saved_message_count = 0;
                                                     
@@ -2574,7 +2574,7 @@ namespace melneBex
                                                            delegate ()
                                                            {
                                                                progressBar1.Maximum = counter + 1;
-                                                               toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                               toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
 
                                                                if (tempLog != null)
                                                                {
@@ -2595,7 +2595,7 @@ namespace melneBex
                                                                 fastObjectListView1.RefreshObject(tempLog);
                                                                 this.fastObjectListView1.EnsureVisible(this.fastObjectListView1.GetItemCount() - 1);
                                                             }
-                                                            toolStripStatusL1.Text = "Loading Message : ( " + FilePath + " )";
+                                                            toolStripStatusL1.Text = "Loading Message : ( " + folderPath + " )";
                                                         }
                                                         if (counter > 0)
                                                         {
@@ -2638,12 +2638,12 @@ namespace melneBex
                                                                         {
                                                                             // Unlike "all" mode, a failed copy here is caught on
                                                                             // its own, so the progress update below still runs.
-                                                                            NotesDocument returnnote = _current_nsf_db.CreateDocument();
+                                                                            NotesDocument newNote = _current_nsf_db.CreateDocument();
 
-                                                                            entry.Document.CopyAllItems(returnnote, true);
+                                                                            entry.Document.CopyAllItems(newNote, true);
 
-                                                                            returnnote.Save(true, true, false);
-                                                                            returnnote.PutInFolder(FilePath, true);
+                                                                            newNote.Save(true, true, false);
+                                                                            newNote.PutInFolder(folderPath, true);
 
                                                                         }
                                                                         catch
@@ -2787,7 +2787,7 @@ namespace melneBex
         /// xmlpath, and saves each attachment under AttachmentLocation. Every element gets
         /// xml:space="preserve", so body whitespace is kept. A null message writes nothing.
         /// </summary>
-        private void CreateOLMMessageXML(string xmlpath, MapiMessage message, string AttachmentLocation, string tempsetinationPath)
+        private void CreateOLMMessageXML(string xmlpath, MapiMessage message, string AttachmentLocation, string tempDestinationPath)
         {
             if (message != null)
             {
@@ -2825,7 +2825,7 @@ namespace melneBex
 
                         // Attachment files are named by the current time to the second and a new
                         // Guid, so no two share a file. The URL written is that path with
-                        // tempsetinationPath removed and "\Local" turned into "Local".
+                        // tempDestinationPath removed and "\Local" turned into "Local".
                         string FileDate = DateTime.Now.ToString("yyyyMMddHHmmss");
                         string attachmentPath = AttachmentLocation + "\\" + FileDate + "_" + Guid.NewGuid().ToString("N");
 
@@ -2833,7 +2833,7 @@ namespace melneBex
 
                         long filesize = new System.IO.FileInfo(attachmentPath).Length;
 
-                        string AttachFilelocation = attachmentPath.Replace(tempsetinationPath, "");
+                        string AttachFilelocation = attachmentPath.Replace(tempDestinationPath, "");
                         AttachFilelocation = AttachFilelocation.Replace("\\Local", "Local");
 
 
@@ -2909,20 +2909,20 @@ namespace melneBex
                 tw.WriteString(message.ClientSubmitTime.ToString("o"));
                 tw.WriteEndElement();
 
-                string subjecta = message.Subject;
-                if (subjecta == null)
+                string subject = message.Subject;
+                if (subject == null)
                 {
-                    subjecta = "";
+                    subject = "";
                 }
 
                 tw.WriteStartElement("OPFMessageCopySubject");
                 tw.WriteAttributeString("xml", "space", null, "preserve");
-                tw.WriteString(subjecta);
+                tw.WriteString(subject);
                 tw.WriteEndElement();
 
                 tw.WriteStartElement("OPFMessageCopyThreadTopic");
                 tw.WriteAttributeString("xml", "space", null, "preserve");
-                tw.WriteString(subjecta);
+                tw.WriteString(subject);
                 tw.WriteEndElement();
 
                 tw.WriteStartElement("OPFMessageCopyToAddresses");
@@ -3069,7 +3069,7 @@ namespace melneBex
         /// <summary>
         /// Returns 0 for null.
         /// </summary>
-        private int CountLenght(string str)
+        private int CountLength(string str)
         {
             int count = 0;
             try
@@ -3359,7 +3359,7 @@ namespace melneBex
             this.buttonCanel.Text = "Exit";
             this.buttonCanel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.buttonCanel.UseVisualStyleBackColor = false;
-            this.buttonCanel.Click += new System.EventHandler(this.button3_Click);
+            this.buttonCanel.Click += new System.EventHandler(this.buttonCanel_Click);
             // 
             // SaveMailboxBtn
             // 
@@ -3636,7 +3636,7 @@ namespace melneBex
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "NSF Merge Options";
-            this.Load += new System.EventHandler(this.SaveMailbox_Load);
+            this.Load += new System.EventHandler(this.MergeOptions_Load);
             ((System.ComponentModel.ISupportInitialize)(this.fastObjectListView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.objectListView1)).EndInit();
             this.panel_daterange.ResumeLayout(false);
