@@ -55,10 +55,6 @@ namespace vsoftware_comman_api
     {
     }
 
-    public class AttachmentList
-    {
-    }
-
     public class ExMailBoxDetailsClass
     {
     }

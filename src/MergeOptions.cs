@@ -185,11 +185,10 @@ namespace melneBex
             {
                 PSTStoreName = storename;
             }
-            NotesDbDirectory directory = null;
             _current_nsf_db = null;
             NotesDatabase template_db = null;
             // An empty server name means the local Notes data directory.
-            directory = this.currentNotesSession.GetDbDirectory("");
+            NotesDbDirectory directory = this.currentNotesSession.GetDbDirectory("");
             // template_missing stays true until a template opens. Each later block runs only when
             // every earlier name has failed.
             bool template_missing = false;
@@ -496,7 +495,7 @@ namespace melneBex
             FolderBrowserDialog dlg = new FolderBrowserDialog();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                destinationPath = dlg.SelectedPath.ToString();
+                destinationPath = dlg.SelectedPath;
 
                 if (destinationPath != "")
                 {
@@ -543,10 +542,7 @@ namespace melneBex
             try
             {
                 
-                string value = "bytearrays#";
-                var uius = BitConverter.ToInt64(data, 0);
-
-                return value + uius.ToString();
+                return "bytearrays#" + BitConverter.ToInt64(data, 0).ToString();
             }catch
             {
                
@@ -617,7 +613,7 @@ namespace melneBex
             bool b = true;
             try
             {
-                var address = new MailAddress(email);
+                new MailAddress(email);
             }
             catch
             {
@@ -750,10 +746,7 @@ namespace melneBex
                         {
                             string[] _strtoparts = System.Text.RegularExpressions.Regex.Split(strto, "<");
 
-                            int _strtopartslenght = 0;
-                            _strtopartslenght = _strtoparts.Length;
-
-                            if (_strtopartslenght == 1)
+                            if (_strtoparts.Length == 1)
                             {
                                 _entity.To.Add(new MailboxAddress(strto));
                             }
@@ -761,7 +754,7 @@ namespace melneBex
                             {
                                 string toname = "";
                                 string toaddress = "";
-                                if (_strtopartslenght > 1)
+                                if (_strtoparts.Length > 1)
                                 {
                                     toname = _strtoparts[0];
                                     toaddress = _strtoparts[1];
@@ -796,16 +789,13 @@ namespace melneBex
                         {
                             string[] _strfromparts = System.Text.RegularExpressions.Regex.Split(strfrom, "<");
 
-                            int _strfrompartslenght = 0;
-                            _strfrompartslenght = _strfromparts.Length;
-
-                            if (_strfrompartslenght == 1)
+                            if (_strfromparts.Length == 1)
                             { _entity.From.Add(new MailboxAddress(strfrom)); }
                             else
                             {
                                 string _fromname = "";
                                 string _fromaddress = "";
-                                if (_strfrompartslenght > 1)
+                                if (_strfromparts.Length > 1)
                                 {
                                     _fromname = _strfromparts[0];
                                     _fromaddress = _strfromparts[1];
@@ -841,16 +831,13 @@ namespace melneBex
                         {
                             string[] _strccparts = System.Text.RegularExpressions.Regex.Split(strcc, "<");
 
-                            int _strccpartslenght = 0;
-                            _strccpartslenght = _strccparts.Length;
-
-                            if (_strccpartslenght == 1)
+                            if (_strccparts.Length == 1)
                             { _entity.Cc.Add(new MailboxAddress(strcc)); }
                             else
                             {
                                 string _ccname = "";
                                 string _ccaddress = "";
-                                if (_strccpartslenght > 1)
+                                if (_strccparts.Length > 1)
                                 {
 
                                     _ccname = _strccparts[0];
@@ -885,16 +872,13 @@ namespace melneBex
                         {
                             string[] _strbccparts = System.Text.RegularExpressions.Regex.Split(strbcc, "<");
 
-                            int _strbccpartslenght = 0;
-                            _strbccpartslenght = _strbccparts.Length;
-
-                            if (_strbccpartslenght == 1)
+                            if (_strbccparts.Length == 1)
                             { _entity.Bcc.Add(new MailboxAddress(strbcc)); }
                             else
                             {
                                 string _bccname = "";
                                 string _bccaddress = "";
-                                if (_strbccpartslenght > 1)
+                                if (_strbccparts.Length > 1)
                                 {
                                     _bccname = _strbccparts[0];
                                     _bccaddress = _strbccparts[1];
@@ -1023,9 +1007,9 @@ namespace melneBex
             MimeEntity[] entities = tempmime.MimeEntities;
             if (entities != null)
             {
-                int filestoattach = entities.Length;
+                int entityCount = entities.Length;
 
-                for (int u = 0; u < filestoattach; u++)
+                for (int u = 0; u < entityCount; u++)
                 {
                     if (entities[u].From != null)
                     {
@@ -1208,8 +1192,8 @@ namespace melneBex
                     catch
                     { }
 
-                    int messageAttachmentC = msgMIM.Attachments.Length;
-                    for (int msgattachmentcount = 0; msgattachmentcount < messageAttachmentC; msgattachmentcount++)
+                    int attachmentCount = msgMIM.Attachments.Length;
+                    for (int msgattachmentcount = 0; msgattachmentcount < attachmentCount; msgattachmentcount++)
                     {
                         if (msgMIM.Attachments[msgattachmentcount].ContentDisposition_FileName != null)
                         {
@@ -1257,17 +1241,15 @@ namespace melneBex
                         }
                         else
                         {
-                            int ma = msgMIM.MimeEntities.Length;
-                            if (ma > 0)
+                            int entityCount = msgMIM.MimeEntities.Length;
+                            if (entityCount > 0)
                             {
-                                for (int i = 0; i < ma; i++)
+                                for (int i = 0; i < entityCount; i++)
                                 {
                                     MimeEntity entity = msgMIM.MimeEntities[i];
                                     if (entity.Data != null)
                                     {
-                                        byte[] inbyteData = entity.Data;
-
-                                        msgr.SetBodyContent(BytesToStringConverted(inbyteData), BodyContentType.Rtf);
+                                        msgr.SetBodyContent(BytesToStringConverted(entity.Data), BodyContentType.Rtf);
                                     }
                                 }
                             }
@@ -1305,8 +1287,8 @@ namespace melneBex
                     catch
                     { }
 
-                    int messageAttachmentC = msgMIM.Attachments.Length;
-                    for (int msgattachmentcount = 0; msgattachmentcount < messageAttachmentC; msgattachmentcount++)
+                    int attachmentCount = msgMIM.Attachments.Length;
+                    for (int msgattachmentcount = 0; msgattachmentcount < attachmentCount; msgattachmentcount++)
                     {
                         if (msgMIM.Attachments[msgattachmentcount].ContentDisposition_FileName != null)
                         {
@@ -1348,17 +1330,15 @@ namespace melneBex
                         }
                         else
                         {
-                            int ma = msgMIM.MimeEntities.Length;
-                            if (ma > 0)
+                            int entityCount = msgMIM.MimeEntities.Length;
+                            if (entityCount > 0)
                             {
-                                for (int i = 0; i < ma; i++)
+                                for (int i = 0; i < entityCount; i++)
                                 {
                                     MimeEntity entity = msgMIM.MimeEntities[i];
                                     if (entity.Data != null)
                                     {
-                                        byte[] inbyteData = entity.Data;
-
-                                        msgr.SetBodyContent(BytesToStringConverted(inbyteData), BodyContentType.Rtf);
+                                        msgr.SetBodyContent(BytesToStringConverted(entity.Data), BodyContentType.Rtf);
                                     }
                                 }
                             }
@@ -1718,10 +1698,8 @@ namespace melneBex
                     MessageLog = new List<savingLogProgress>();
                     this.FolderList = sourceData.FolderList;
                     CurrentSource = sourceData;
-                    string extractFilename = Path.GetFileNameWithoutExtension(sourceData.FilePath);
 
                     NotesViewEntryCollection vEntries = null;
-                    MessageLog = new List<savingLogProgress>();
 
                     try
                     {
@@ -1804,8 +1782,6 @@ namespace melneBex
                                                 NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
                                                 if (folderView != null)
                                                 {
-                                                    List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
-
                                                     vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
@@ -1872,15 +1848,12 @@ namespace melneBex
                                                         }
                                                         if (counter > 0)
                                                         {
-                                                            int v = 0;
-
                                                             // The loop makes counter + 1 passes, with count
                                                             // going from 0 to counter. A pass whose entry cannot
                                                             // be read or copied is skipped by the catch below,
                                                             // so one bad document does not stop the folder.
                                                             for (int count = 0; count <= counter; count++)
                                                             {
-                                                                v = v + 1;
                                                                 // In this mode the saved count is the loop position,
                                                                 // written before the checks. After a full run it
                                                                 // shows counter; after the trial cut it shows 31.
@@ -2006,8 +1979,6 @@ namespace melneBex
                                                 NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
                                                 if (folderView != null)
                                                 {
-                                                    List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
-
                                                     vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
@@ -2166,8 +2137,6 @@ namespace melneBex
                                                 NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
                                                 if (folderView != null)
                                                 {
-                                                    List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
-
                                                     vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
@@ -2339,8 +2308,6 @@ namespace melneBex
                                                 NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
                                                 if (folderView != null)
                                                 {
-                                                    List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
-
                                                     vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
@@ -2411,12 +2378,10 @@ namespace melneBex
                                                                     MapiMessage message = notesMailItems.CreateMapiMessage(entry);
 
 
-                                                                    string _years = "";
                                                                     bool _save_message = false;
                                                                     // The year comes from DeliveryTime only; the submit
                                                                     // time is not consulted.
-                                                                    DateTime tempdate = message.DeliveryTime;
-                                                                    _years = tempdate.Year.ToString();
+                                                                    string _years = message.DeliveryTime.Year.ToString();
 
                                                                     // The returned database replaces _current_nsf_db for
                                                                     // later entries and for EnableFolder in later
@@ -2540,8 +2505,6 @@ namespace melneBex
                                                 NotesView folderView = CurrentSource.notesDatabase.GetView(szNode.FullPath);
                                                 if (folderView != null)
                                                 {
-                                                    List<AttachmentList> lstSavedAttachments = new List<AttachmentList>();
-
                                                     vEntries = folderView.AllEntries;
                                                     if (vEntries != null)
                                                         counter = vEntries.Count;
